@@ -56,7 +56,7 @@ public class HomeView : ComponentBase
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
-        builder.OpenComponent<MainContent>(0);
+        builder.OpenComponent<Pages.ContentPage>(0);
         builder.AddAttribute(1, "Content", (RenderFragment)(content =>
         {
             content.OpenElement(2, "div");
@@ -199,7 +199,9 @@ public class HomeView : ComponentBase
             AllItems = e;
         };
 
-        if (PreLoaded)
+        // A category route has already filtered the items in its setter, which runs before this;
+        // loading the whole list here would replace that filter.
+        if (PreLoaded && !categoryParam.IsValidString())
         {
             AllItems = await DataServiceProvider.GetItemsAsync();
         }

@@ -474,7 +474,7 @@ namespace VeldaVan.Blazor.Shared
                         // is null, or when no entry matches.
                         if (SubmitPage.Repo is not null)
                         {
-                           var items = await Servers.DataServiceProvider.GetItemsAsync();
+                           var items = await Blazor_App.Shared.Servers.DataServiceProvider.GetItemsAsync();
                             if (items is null) return;
 
                             // Only the first entry with the matching ProjectUrl is removed. Any
@@ -488,7 +488,11 @@ namespace VeldaVan.Blazor.Shared
                     }
                 }
             };
-         
+
+            // A route that changes the framework loads its items; rendering again then brings the
+            // stylesheet, slogan and backgrounds in line with it.
+            Blazor_App.Shared.Servers.DataServiceProvider.ItemsLoaded += (s, e) => StateHasChanged();
+
             Current = this;
         }
         /// <summary>
