@@ -61,7 +61,8 @@ public class SearchPage : ComponentBase
             return Enumerable.Empty<ProjectItem>();
         }
 
-        bool Holds(string value) => value?.Contains(text.Trim(), StringComparison.OrdinalIgnoreCase) == true;
+        var wanted = text.Trim();
+        bool Holds(string value) => value?.Contains(wanted, StringComparison.OrdinalIgnoreCase) == true;
         return items.Where(p => Holds(p.Slug) || Holds(p.ProjectUrl) || Holds(p.Repository?.Name));
     }
 }
