@@ -23,7 +23,7 @@ namespace VeldaVan.Blazor.Main;
 [Route("/framework/{frameworkParameter}/")]
 [Route("/category/{categoryParam}/")]
 [Route("/category/{frameworkParameter}/{categoryParam}/")]
-public class HomeView : ComponentBase
+public class HomeView : ComponentBase, IDisposable
 {
     #region Injects
 
@@ -131,14 +131,16 @@ public class HomeView : ComponentBase
             }
 
             _paramF = value;
-            this.RenderFramework();
+            _frameworkRender = this.RenderFramework();
         }
     }
 
     private string _paramF;
     private string _param;
+    private Task _frameworkRender = Task.CompletedTask;
+    private EventHandler<List<ProjectItem>> _itemsLoaded;
 
-    private async void RenderFramework()
+    private async Task RenderFramework()
     {
         var framework = frameworkParameter.ConvertFramework();
 
@@ -175,6 +177,9 @@ public class HomeView : ComponentBase
 
     private async void RenderCategory()
     {
+        // A route that also names the framework reloads it first; filtering after that reload
+        // keeps the full list from replacing this one.
+        await _frameworkRender;
         Category category = categoryParam.GetCategory();
 
         var projectItems = await DataServiceProvider.GetItemsAsync();
@@ -194,7 +199,8 @@ public class HomeView : ComponentBase
         Current = this;
 
         // When the data service finishes loading, its items replace the list and trigger a render.
-        DataServiceProvider.ItemsLoaded += (s, e) =>
+        // Dispose removes the handler again.
+        DataServiceProvider.ItemsLoaded += _itemsLoaded = (s, e) =>
         {
             AllItems = e;
         };
@@ -269,15 +275,16 @@ public class HomeView : ComponentBase
                 }
             }
 
-            // The category filter only fills ProjectItems directly and leaves ChunkItems as it
-            // was, so this path shows one unpaged list.
+            // The fetched items, filtered by the route's category if it names one, replace the
+            // pages shown before as one unpaged list.
             if (categoryParam.IsValidString())
             {
                 Category category = categoryParam.GetCategory();
 
                 items = items.Where(x => x.Categories.Contains(category)).ToList();
-                ProjectItems = items.ToArray();
             }
+            ProjectItems = items.ToArray();
+            ChunkItems = null;
             StateHasChanged();
         }
         rendering = false;
@@ -350,4 +357,9 @@ public class HomeView : ComponentBase
     }
 
     #endregion Pager
+
+    public void Dispose()
+    {
+        DataServiceProvider.ItemsLoaded -= _itemsLoaded;
+    }
 }

@@ -11,7 +11,7 @@ using VeldaVan.Blazor.Shared;
 
 namespace VeldaVan.Blazor.Main
 {
-    public class SideCategoriesMenu : ComponentBase
+    public class SideCategoriesMenu : ComponentBase, IDisposable
     {
 
         [Inject]
@@ -26,6 +26,8 @@ namespace VeldaVan.Blazor.Main
         #region Props
 
         public List<Category> Categories = new List<Category>();
+
+        EventHandler<List<ProjectItem>> itemsLoaded;
 
         #endregion
 
@@ -99,9 +101,8 @@ namespace VeldaVan.Blazor.Main
         {
             base.OnInitialized();
 
-            // The handler is added on every initialization and never removed, so the provider
-            // keeps a reference to this component.
-            DataServiceProvider.ItemsLoaded += (s, e) =>
+            // The handler is added on every initialization and removed again in Dispose.
+            DataServiceProvider.ItemsLoaded += itemsLoaded = (s, e) =>
             {
                 RenderItems();
             };
@@ -140,6 +141,11 @@ namespace VeldaVan.Blazor.Main
         void NavigateToCategory(Category categoryParam)
         {
             MainLayout.Current.NavigateToCategory(categoryParam);
+        }
+
+        public void Dispose()
+        {
+            DataServiceProvider.ItemsLoaded -= itemsLoaded;
         }
 
         #endregion

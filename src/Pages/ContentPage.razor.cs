@@ -259,7 +259,7 @@ namespace VeldaVan.Blazor.Pages
             Css(";\n    }\n\n    .transparent-header .header:not(.dark) .navbar-nav > li.open > a,\n    .transparent-header .header:not(.dark) .navbar-nav > li > a:hover,\n    .transparent-header .header:not(.dark) .navbar-nav > li > a:focus {\n        color: ");
             Color(accentColor);
             // An opened first-level menu item gets a hover-red background with accent text.
-            // Second-level items below use the hover red for both background and text.
+            // Second-level and mega menu items below get it with white text.
             Css(";\n    }\n    /* first level menu item when opened */\n    .main-navigation .navbar-nav > .open > a,\n    .main-navigation .navbar-nav > .open > a:hover,\n    .main-navigation .navbar-nav > .open > a:focus,\n    .main-navigation .navbar-nav > .dropdown > a:focus {\n        background-color: ");
             Color(HoverColor);
             Css(";\n        color: ");
@@ -267,13 +267,13 @@ namespace VeldaVan.Blazor.Pages
             Css(";\n        border-bottom-color: #ffffff;\n        border-right: 1px solid #f5f5f5;\n        border-left: 1px solid #f5f5f5;\n    }\n    /* second level menu item on focus/hover and when opened */\n    .dropdown-menu > li > a:hover,\n    .dropdown-menu > li > a:focus,\n    .nav .open > a,\n    .nav .open > a:hover,\n    .nav .open > a:focus,\n    .dropdown-menu > .active > a,\n    .dropdown-menu > .active > a:hover,\n    .dropdown-menu > .active > a:focus,\n    .dropdown-menu .menu > .active > a,\n    .dropdown-menu .menu > .active > a:hover,\n    .dropdown-menu .menu > .active > a:focus {\n        background-color: ");
             Color(HoverColor);
             Css(";\n        color: ");
-            Color(HoverColor);
+            Color("#ffffff");
             Css(";\n        border-color: #f7f7f7;\n    }\n    /* Mega Menu\n                                                        ------------------------------ */\n    header:not(.dark) .mega-menu .menu > li > a:hover i,\n    header:not(.dark) .dropdown-menu > li > a:hover i,\n    header:not(.dark) .mega-menu .menu > li.active > a i,\n    header:not(.dark) .dropdown-menu > li.active > a i {\n        color: ");
             Color(accentColor);
             Css(";\n    }\n    /* mega menu menu item on focus/hover*/\n    .mega-menu .menu > li > a:hover,\n    .mega-menu .menu > li > a:focus {\n        background-color: ");
             Color(HoverColor);
             Css(";\n        color: ");
-            Color(HoverColor);
+            Color("#ffffff");
             Css(";\n        border-color: #f7f7f7;\n        text-decoration: none;\n    }\n    /* Arrow for parent menu item\n                                                        ------------------------------ */\n    .header:not(.dark) .active.dropdown > a:before,\n    .header:not(.dark).centered .active.dropdown > a:before {\n        color: ");
             Color(accentColor);
             Css(";\n    }\n\n    .transparent-header .header:not(.dark) .dropdown:not(.open):not(.active) > a:before {\n        color: ");
@@ -310,7 +310,7 @@ namespace VeldaVan.Blazor.Pages
             Color(textColor);
             Css(";\n    }\n\n    .social-links.animated-effect-1 li a:hover {\n         color: ");
             Color(textColor);
-            Css("; !important;\n    }\n\n    .social-links.animated-effect-1 li a:after {\n        background-color: ");
+            Css(" !important;\n    }\n\n    .social-links.animated-effect-1 li a:after {\n        background-color: ");
             Color(accentColor);
             Css(";\n    }\n\n    .default.social-links li a {\n        background-color: ");
             Color(accentColor);

@@ -21,12 +21,14 @@ namespace VeldaVan.Blazor.Shared
     /// footer. The last instance initialised is exposed through Current so that other components
     /// can reach its navigation, alert and dialog helpers.
     /// </summary>
-    public class MainLayout : LayoutComponentBase
+    public class MainLayout : LayoutComponentBase, IDisposable
     {
         [Inject] private IModalService modal { get; set; }
         [Inject] private IJSRuntime JS { get; set; }
         [Inject] private NavigationManager Navigation { get; set; }
         private static bool SetAppCenter;
+        private EventHandler<bool> submitted;
+        private EventHandler<List<Blazor_App.Shared.Models.ProjectItem>> itemsLoaded;
         /// <summary>
         /// This is set at the end of OnInitialized and is replaced each time a new MainLayout
         /// initialises. Until the layout has initialised it is null, so callers must not use it
@@ -230,13 +232,13 @@ namespace VeldaVan.Blazor.Shared
             builder.AddMarkupContent(166, ";\n        border-bottom-color: #ffffff;\n        border-right: 1px solid #f5f5f5;\n        border-left: 1px solid #f5f5f5;\n    }\n    /* second level menu item on focus/hover and when opened */\n    .dropdown-menu > li > a:hover,\n    .dropdown-menu > li > a:focus,\n    .nav .open > a,\n    .nav .open > a:hover,\n    .nav .open > a:focus,\n    .dropdown-menu > .active > a,\n    .dropdown-menu > .active > a:hover,\n    .dropdown-menu > .active > a:focus,\n    .dropdown-menu .menu > .active > a,\n    .dropdown-menu .menu > .active > a:hover,\n    .dropdown-menu .menu > .active > a:focus {\n        background-color: ");
             builder.AddContent(167, HoverColor);
             builder.AddMarkupContent(168, ";\n        color: ");
-            builder.AddContent(169, HoverColor);
+            builder.AddContent(169, "#ffffff");
             builder.AddMarkupContent(170, ";\n        border-color: #f7f7f7;\n    }\n    /* Mega Menu\n                                                        ------------------------------ */\n    header:not(.dark) .mega-menu .menu > li > a:hover i,\n    header:not(.dark) .dropdown-menu > li > a:hover i,\n    header:not(.dark) .mega-menu .menu > li.active > a i,\n    header:not(.dark) .dropdown-menu > li.active > a i {\n        color: ");
             builder.AddContent(171, SiteInfo.AccentColor);
             builder.AddMarkupContent(172, ";\n    }\n    /* mega menu menu item on focus/hover*/\n    .mega-menu .menu > li > a:hover,\n    .mega-menu .menu > li > a:focus {\n        background-color: ");
             builder.AddContent(173, HoverColor);
             builder.AddMarkupContent(174, ";\n        color: ");
-            builder.AddContent(175, HoverColor);
+            builder.AddContent(175, "#ffffff");
             builder.AddMarkupContent(176, ";\n        border-color: #f7f7f7;\n        text-decoration: none;\n    }\n    /* Arrow for parent menu item\n                                                        ------------------------------ */\n    .header:not(.dark) .active.dropdown > a:before,\n    .header:not(.dark).centered .active.dropdown > a:before {\n        color: ");
             builder.AddContent(177, SiteInfo.AccentColor);
             builder.AddMarkupContent(178, ";\n    }\n\n    .transparent-header .header:not(.dark) .dropdown:not(.open):not(.active) > a:before {\n        color: ");
@@ -271,7 +273,7 @@ namespace VeldaVan.Blazor.Shared
             builder.AddContent(207, SiteInfo.TextColor);
             builder.AddMarkupContent(208, ";\n    }\n\n    .social-links.animated-effect-1 li a:hover {\n         color: ");
             builder.AddContent(209, SiteInfo.TextColor);
-            builder.AddMarkupContent(210, "; !important;\n    }\n\n    .social-links.animated-effect-1 li a:after {\n        background-color: ");
+            builder.AddMarkupContent(210, " !important;\n    }\n\n    .social-links.animated-effect-1 li a:after {\n        background-color: ");
             builder.AddContent(211, SiteInfo.AccentColor);
             builder.AddMarkupContent(212, ";\n    }\n\n    .default.social-links li a {\n        background-color: ");
             builder.AddContent(213, SiteInfo.AccentColor);
@@ -358,7 +360,7 @@ namespace VeldaVan.Blazor.Shared
                 content.AddMarkupContent(275, "<style type=\"text/css\" b-sqgpggpbft>\n                        ul li a:hover + .hiddenMenu,\n                        .hiddenMenu:hover {\n                            display: block;\n                        }\n                    </style>\n                    ");
 
                 content.OpenElement(276, "header");
-                content.AddAttribute(277, "class", "header fixed clea.dropdown-togglefix");
+                content.AddAttribute(277, "class", "header fixed clearfix");
                 content.AddAttribute(278, "style", $"background-color:{SiteInfo.BarBackgroundColor}; border-width:0px;");
                 content.AddAttribute(279, ScopeId);
 
@@ -442,16 +444,16 @@ namespace VeldaVan.Blazor.Shared
         }
 
         /// <summary>
-        /// The handler is attached to a static event, so it is attached once for each
-        /// initialisation of this component. Current is only assigned after the subscription is in
-        /// place.
+        /// The handlers are attached to static events once for each initialisation of this
+        /// component, and Dispose detaches them again. Current is only assigned after the
+        /// subscription is in place.
         /// </summary>
         protected override void OnInitialized()
         {
             base.OnInitialized();
             // The boolean argument carries the submission result: true means success, false means
             // failure.
-            CookUpServices.EventChanged += async (s, e) =>
+            CookUpServices.EventChanged += submitted = async (s, e) =>
             {
                 // On success, the user sees a single browser alert naming the current framework.
                 if(e)
@@ -491,7 +493,7 @@ namespace VeldaVan.Blazor.Shared
 
             // A route that changes the framework loads its items; rendering again then brings the
             // stylesheet, slogan and backgrounds in line with it.
-            Blazor_App.Shared.Servers.DataServiceProvider.ItemsLoaded += (s, e) => StateHasChanged();
+            Blazor_App.Shared.Servers.DataServiceProvider.ItemsLoaded += itemsLoaded = (s, e) => StateHasChanged();
 
             Current = this;
         }
@@ -600,6 +602,12 @@ namespace VeldaVan.Blazor.Shared
         public void NavigateToCategory(Category categoryParam)
         {
             Navigation.NavigateTo($"category/{SiteInfo.FrameWork}/{categoryParam}");
+        }
+
+        public void Dispose()
+        {
+            CookUpServices.EventChanged -= submitted;
+            Blazor_App.Shared.Servers.DataServiceProvider.ItemsLoaded -= itemsLoaded;
         }
     }
 }

@@ -1,3 +1,5 @@
+using System.Text.RegularExpressions;
+
 using Blazor_App.Shared;
 using Blazor_App.Shared.Enums;
 using Blazor_App.Shared.Models;
@@ -20,6 +22,10 @@ public class HomeTests : SiteContext
         Assert.Contains("#3178c6", app.Find("style").TextContent);
         Assert.NotEmpty(app.FindAll(".navbar-nav a"));
         Assert.NotNull(app.Find("footer"));
+        foreach (var rule in app.FindAll("style").SelectMany(s => Regex.Matches(s.TextContent, @"\{\s*background-color: ([^;]+);\s*color: ([^;]+);")))
+        {
+            Assert.NotEqual(rule.Groups[1].Value, rule.Groups[2].Value);
+        }
 
         app.Find(".scrollToTop").Click();
         JSInterop.VerifyInvoke("OnScrollEvent");
@@ -112,9 +118,13 @@ public class HomeTests : SiteContext
 
         Assert.Equal(new[] { Repo("lumen-works/tidy-ledger"), Repo("pontoon-labs/invoice-desk"), Repo("saltmarsh/coin-watch") }, CardUrls(app));
 
+        // A slow data file lets the route's framework and category reloads finish in either order.
+        Site.DataDelay = TimeSpan.FromMilliseconds(100);
         Navigation.NavigateTo("/category/Flutter/Social/");
 
         app.WaitForAssertion(() => Assert.Equal(new[] { Repo("mirelo-dev/photo-circle"), Repo("pontoon-labs/split-bill") }, CardUrls(app)));
+        Thread.Sleep(300);
+        Assert.Equal(new[] { Repo("mirelo-dev/photo-circle"), Repo("pontoon-labs/split-bill") }, CardUrls(app));
         Assert.Equal("Flutter App Templates", app.Find(".site-slogan").TextContent.Trim());
     }
 

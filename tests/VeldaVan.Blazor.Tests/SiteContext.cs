@@ -74,6 +74,11 @@ public class FakeSite : HttpMessageHandler
 
     public bool Unreachable { get; set; }
 
+    /// <summary>
+    /// How long the data files take to arrive.
+    /// </summary>
+    public TimeSpan DataDelay { get; set; }
+
     public List<string> Requests { get; } = new();
 
     public List<(HttpMethod Method, string Body)> Submissions { get; } = new();
@@ -85,6 +90,7 @@ public class FakeSite : HttpMessageHandler
 
         if (path.StartsWith("data/"))
         {
+            await Task.Delay(DataDelay, cancellationToken);
             return Json(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, path)));
         }
         if (path.StartsWith("github/repos/"))

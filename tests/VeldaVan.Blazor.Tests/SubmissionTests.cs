@@ -71,12 +71,15 @@ public class SubmissionTests : SiteContext
         Assert.Equal("Failed to submit 😌", LastAlert(app));
         app.WaitForAssertion(() => Assert.Equal(18, DataServiceProvider.GetItemsAsync(false).Result.Count));
 
+        // An unknown address puts up a new layout; only the one shown answers.
+        Navigation.NavigateTo("/nowhere");
+        Navigation.NavigateTo("/submit-form/Xamarin");
         Site.Unreachable = true;
         app.Find(".submit-form input[type=text]").Change(Repo("nobody/other-app"));
         app.Find(".submit-form button").Click();
 
-        app.WaitForAssertion(() => Assert.Equal(2, JSInterop.Invocations["alert"].Count));
-        Assert.Equal("Failed to submit 😌", LastAlert(app));
+        app.WaitForAssertion(() => Assert.Equal("Failed to submit 😌", LastAlert(app)));
+        Assert.Equal(2, JSInterop.Invocations["alert"].Count);
         Assert.DoesNotContain(await DataServiceProvider.GetItemsAsync(false), p => p.ProjectUrl == Repo("nobody/other-app"));
     }
 
