@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Components;
 using Blazor_App.Shared.Models;
 using Microsoft.JSInterop;
 using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.AspNetCore.Components.Web;
 using VeldaVan.Blazor.Shared;
 
 namespace VeldaVan.Blazor.Main
@@ -34,16 +35,16 @@ namespace VeldaVan.Blazor.Main
         #region Code
 
 
-        protected override void BuildRenderTree(RenderTreeBuilder __builder)
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             // <nav style="background-color: @SiteInfo.BackgroundColor;">
-            __builder.OpenElement(0, "nav");
-            __builder.AddAttribute(1, "style", "background-color:" + SiteInfo.BackgroundColor + ";");
+            builder.OpenElement(0, "nav");
+            builder.AddAttribute(1, "style", "background-color:" + SiteInfo.BackgroundColor + ";");
 
             // <ul class="nav nav-pills nav-stacked nav-small" style="background-color: @SiteInfo.BackgroundColor;">
-            __builder.OpenElement(2, "ul");
-            __builder.AddAttribute(3, "class", "nav nav-pills nav-stacked nav-small");
-            __builder.AddAttribute(4, "style", "background-color:" + SiteInfo.BackgroundColor + ";");
+            builder.OpenElement(2, "ul");
+            builder.AddAttribute(3, "class", "nav nav-pills nav-stacked nav-small");
+            builder.AddAttribute(4, "style", "background-color:" + SiteInfo.BackgroundColor + ";");
 
             // * @foreach (var item in Categories) *
             if (Categories?.Count > 0)
@@ -51,48 +52,48 @@ namespace VeldaVan.Blazor.Main
                 foreach (var item in Categories)
                 {
                     // <li onclick="()=>NavigateToCategory(item)" >
-                    __builder.OpenElement(5, "li");
+                    builder.OpenElement(5, "li");
                     // The lambda captures this iteration's item, so each li navigates to its own
                     // category.
-                    __builder.AddAttribute(6, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => { NavigateToCategory(item); }));
+                    builder.AddAttribute(6, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, () => { NavigateToCategory(item); }));
 
                     // A style block is emitted inside every li, repeating the same hover rule once
                     // per category.
-                    __builder.OpenElement(7, "style");
-                    __builder.AddMarkupContent(8, "\n                        .aHover:hover {\n                            color: ");
-                    __builder.AddContent(9, SiteInfo.AccentColor);
-                    __builder.AddMarkupContent(10, ";\n                        }\n                    ");
-                    __builder.CloseElement();
-                    __builder.AddMarkupContent(11, "\n                    ");
+                    builder.OpenElement(7, "style");
+                    builder.AddMarkupContent(8, "\n                        .aHover:hover {\n                            color: ");
+                    builder.AddContent(9, SiteInfo.AccentColor);
+                    builder.AddMarkupContent(10, ";\n                        }\n                    ");
+                    builder.CloseElement();
+                    builder.AddMarkupContent(11, "\n                    ");
 
                     // <a class="aHover" style="font-weight: bold; cursor:pointer; color: @SiteInfo.TextColor;">
-                    __builder.OpenElement(12, "a");
-                    __builder.AddAttribute(13, "class", "aHover");
-                    __builder.AddAttribute(14, "style", "font-weight:bold; cursor:pointer; color:" + SiteInfo.TextColor + ";");
+                    builder.OpenElement(12, "a");
+                    builder.AddAttribute(13, "class", "aHover");
+                    builder.AddAttribute(14, "style", "font-weight:bold; cursor:pointer; color:" + SiteInfo.TextColor + ";");
 
                     // <span style="color: @SiteInfo.TextColor;">
-                    __builder.OpenElement(15, "span");
-                    __builder.AddAttribute(16, "style", "color:" + SiteInfo.TextColor + ";");
+                    builder.OpenElement(15, "span");
+                    builder.AddAttribute(16, "style", "color:" + SiteInfo.TextColor + ";");
                     // Renders the category through its ToString text, the same text used for
                     // sorting.
-                    __builder.AddContent(17, item);
-                    __builder.CloseElement();
+                    builder.AddContent(17, item);
+                    builder.CloseElement();
 
                     // <span style="margin-left: 8px; font-family: FontAwesome">&#xf101;</span>
-                    __builder.AddMarkupContent(18, "\n                        ");
-                    __builder.AddMarkupContent(19, "<span style=\"margin-left:8px; font-family:FontAwesome;\">&#xf101;</span>");
+                    builder.AddMarkupContent(18, "\n                        ");
+                    builder.AddMarkupContent(19, "<span style=\"margin-left:8px; font-family:FontAwesome;\">&#xf101;</span>");
 
                     // </a>
-                    __builder.CloseElement();
+                    builder.CloseElement();
 
                     // </li>
-                    __builder.CloseElement();
+                    builder.CloseElement();
                 }
             }
             // </ul>
-            __builder.CloseElement();
+            builder.CloseElement();
             // </nav>
-            __builder.CloseElement();
+            builder.CloseElement();
         }
 
 
@@ -128,9 +129,7 @@ namespace VeldaVan.Blazor.Main
             {
                 // Collapses duplicate categories by grouping on equality, then orders groups by
                 // each first item's ToString text, e.g. {B, A}, {A} becomes A, B.
-                var __categories = list.Select(x => x.Categories).SelectMany(i => i).GroupBy(n => n).OrderBy(g => g.FirstOrDefault().ToString()).Select(x => x.FirstOrDefault()).ToList();
-
-                Categories = __categories;
+                Categories = list.Select(x => x.Categories).SelectMany(i => i).GroupBy(n => n).OrderBy(g => g.FirstOrDefault().ToString()).Select(x => x.FirstOrDefault()).ToList();
 
                 // Needed because this can run from the provider's event, outside Blazor's own
                 // lifecycle, which would not otherwise re-render.
