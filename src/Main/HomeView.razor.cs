@@ -38,12 +38,12 @@ public class HomeView : ComponentBase, IDisposable
 
     #endregion Injects
 
-    #region Fileds
+    #region Fields
 
     private int pageNumber = 1;
     private List<ProjectItem> _allItems = new();
 
-    #endregion Fileds
+    #endregion Fields
 
     #region Properties
 
@@ -121,7 +121,7 @@ public class HomeView : ComponentBase, IDisposable
     [Parameter]
     public string frameworkParameter
     {
-        get { return _paramF; }
+        get { return _frameworkParameter; }
         set
         {
             // Null or invalid route values are ignored and the previous value stays in place.
@@ -130,13 +130,13 @@ public class HomeView : ComponentBase, IDisposable
                 return;
             }
 
-            _paramF = value;
+            _frameworkParameter = value;
             _frameworkRender = this.RenderFramework();
         }
     }
 
-    private string _paramF;
-    private string _param;
+    private string _frameworkParameter;
+    private string _categoryParam;
     private Task _frameworkRender = Task.CompletedTask;
     private EventHandler<List<ProjectItem>> _itemsLoaded;
 
@@ -162,7 +162,7 @@ public class HomeView : ComponentBase, IDisposable
     [Parameter]
     public string categoryParam
     {
-        get { return _param; }
+        get { return _categoryParam; }
         set
         {
             if (value is null || !value.IsValidString())
@@ -170,7 +170,7 @@ public class HomeView : ComponentBase, IDisposable
                 return;
             }
 
-            _param = value;
+            _categoryParam = value;
             this.RenderCategory();
         }
     }
@@ -311,7 +311,7 @@ public class HomeView : ComponentBase, IDisposable
         }
     }
 
-    private async void LoadSeletedPopularCategories(Category category)
+    private async void LoadSelectedPopularCategories(Category category)
     {
         await DataServiceProvider.GetItemsAsync();
 

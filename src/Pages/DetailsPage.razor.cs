@@ -18,13 +18,13 @@ namespace VeldaVan.Blazor.Pages;
 [Route("/details/{framework}/{slug}")]
 public class DetailsPage : ComponentBase
 {
-    #region Fileds
+    #region Fields
 
     private const string UrlElementId = "project-url";
     private ProjectItem item;
     private bool loaded;
 
-    #endregion Fileds
+    #endregion Fields
 
     #region Properties
 

@@ -16,12 +16,12 @@ namespace VeldaVan.Blazor.Pages;
 [Route("/search/")]
 public class SearchPage : ComponentBase
 {
-    #region Fileds
+    #region Fields
 
     private string text;
     private List<ProjectItem> items = new();
 
-    #endregion Fileds
+    #endregion Fields
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {

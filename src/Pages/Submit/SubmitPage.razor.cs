@@ -20,12 +20,12 @@ namespace VeldaVan.Blazor.Pages.Submit;
 [Route("/submit-form/{framework}")]
 public class SubmitPage : ComponentBase
 {
-    #region Fileds
+    #region Fields
 
     private string projectUrl;
     private readonly List<Category> categories = new();
 
-    #endregion Fileds
+    #endregion Fields
 
     #region Properties
 
