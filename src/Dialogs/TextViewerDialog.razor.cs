@@ -7,7 +7,7 @@ using Microsoft.AspNetCore.Components.Web;
 namespace VeldaVan.Blazor.Dialogs;
 
 /// <summary>
-/// The body of the dialog that MainLayout.ShowTexViewer opens; Close closes it through the layout.
+/// The body of the dialog that MainLayout.ShowTextViewer opens; Close closes it through the layout.
 /// </summary>
 public class TextViewerDialog : ComponentBase
 {

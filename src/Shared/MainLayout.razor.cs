@@ -4,6 +4,8 @@ using VeldaVan.Blazor.Main;
 using VeldaVan.Blazor.Pages;
 using VeldaVan.Blazor.Pages.Submit;
 using Blazor_App.Shared.Enums;
+using Blazor_App.Shared.Models;
+using Blazor_App.Shared.Servers;
 using Blazored.Modal;
 using Blazored.Modal.Services;
 using Microsoft.AspNetCore.Components;
@@ -28,7 +30,7 @@ namespace VeldaVan.Blazor.Shared
         [Inject] private NavigationManager Navigation { get; set; }
         private static bool SetAppCenter;
         private EventHandler<bool> submitted;
-        private EventHandler<List<Blazor_App.Shared.Models.ProjectItem>> itemsLoaded;
+        private EventHandler<List<ProjectItem>> itemsLoaded;
         /// <summary>
         /// This is set at the end of OnInitialized and is replaced each time a new MainLayout
         /// initialises. Until the layout has initialised it is null, so callers must not use it
@@ -465,18 +467,18 @@ namespace VeldaVan.Blazor.Shared
                     // A failed update only alerts the user and leaves the item list untouched.
                     if(SubmitPage.isUpdate)
                     {
-                        await JS.InvokeVoidAsync("alert", $"Failed to update 😌");
+                        await JS.InvokeVoidAsync("alert", "Failed to update 😌");
                     }
                     else
                     {
-                        await JS.InvokeVoidAsync("alert", $"Failed to submit 😌");
+                        await JS.InvokeVoidAsync("alert", "Failed to submit 😌");
                         // After a failed new submission, the entry whose ProjectUrl matches the
                         // submitted repository is removed from the list returned by the data
                         // service. Nothing is removed when there is no repository, when the list
                         // is null, or when no entry matches.
                         if (SubmitPage.Repo is not null)
                         {
-                           var items = await Blazor_App.Shared.Servers.DataServiceProvider.GetItemsAsync();
+                           var items = await DataServiceProvider.GetItemsAsync();
                             if (items is null) return;
 
                             // Only the first entry with the matching ProjectUrl is removed. Any
@@ -493,7 +495,7 @@ namespace VeldaVan.Blazor.Shared
 
             // A route that changes the framework loads its items; rendering again then brings the
             // stylesheet, slogan and backgrounds in line with it.
-            Blazor_App.Shared.Servers.DataServiceProvider.ItemsLoaded += itemsLoaded = (s, e) => StateHasChanged();
+            DataServiceProvider.ItemsLoaded += itemsLoaded = (s, e) => StateHasChanged();
 
             Current = this;
         }
@@ -514,7 +516,7 @@ namespace VeldaVan.Blazor.Shared
             await JS.InvokeVoidAsync("OnScrollEvent");
         }
         /// <summary>
-        /// This holds the one dialog opened through ShowTexViewer. A second call replaces the
+        /// This holds the one dialog opened through ShowTextViewer. A second call replaces the
         /// reference without closing the earlier dialog.
         /// </summary>
         public IModalReference Dialog { get; private set; }
@@ -522,7 +524,7 @@ namespace VeldaVan.Blazor.Shared
         /// <summary>
         /// Calling this with no open dialog does nothing, so repeated calls are harmless. Pass true
         /// to re-render the layout after the dialog closes. The reference is cleared last, so
-        /// ShowTexViewer can open a new dialog afterwards.
+        /// ShowTextViewer can open a new dialog afterwards.
         /// </summary>
         public void CloseDialog(bool state = false)
         {
@@ -535,7 +537,7 @@ namespace VeldaVan.Blazor.Shared
             Dialog = null;
         }
 
-        public void ShowTexViewer()
+        public void ShowTextViewer()
         {
             // The returned reference is kept so that CloseDialog can close this dialog later.
             Dialog = modal.Show<TextViewerDialog>("Select Books");
@@ -568,12 +570,12 @@ namespace VeldaVan.Blazor.Shared
 
         public void NavigateToCount()
         {
-            Navigation.NavigateTo($"counter/{2000}");
+            Navigation.NavigateTo("counter/2000");
         }
 
         public void NavigateToSearch()
         {
-            Navigation.NavigateTo($"search/");
+            Navigation.NavigateTo("search/");
         }
 
         /// <summary>
@@ -590,7 +592,7 @@ namespace VeldaVan.Blazor.Shared
         /// The route combines the currently selected framework with the item's Slug, not a
         /// framework stored on the item.
         /// </summary>
-        public void NavigateToDetails(Blazor_App.Shared.Models.ProjectItem item)
+        public void NavigateToDetails(ProjectItem item)
         {
             Navigation.NavigateTo($"details/{SiteInfo.FrameWork}/{item.Slug}");
         }
@@ -607,7 +609,7 @@ namespace VeldaVan.Blazor.Shared
         public void Dispose()
         {
             CookUpServices.EventChanged -= submitted;
-            Blazor_App.Shared.Servers.DataServiceProvider.ItemsLoaded -= itemsLoaded;
+            DataServiceProvider.ItemsLoaded -= itemsLoaded;
         }
     }
 }

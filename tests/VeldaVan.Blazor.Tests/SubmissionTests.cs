@@ -97,14 +97,14 @@ public class SubmissionTests : SiteContext
     {
         var app = Open("/");
 
-        await app.InvokeAsync(() => MainLayout.Current.ShowTexViewer());
+        await app.InvokeAsync(() => MainLayout.Current.ShowTextViewer());
         var dialog = Assert.Single(app.FindAll(".blazored-modal"));
         Assert.Equal("Select Books", dialog.QuerySelector("h3").TextContent);
 
         app.Find(".blazored-modal button").Click();
         Assert.Empty(app.FindAll(".blazored-modal"));
 
-        await app.InvokeAsync(() => MainLayout.Current.ShowTexViewer());
+        await app.InvokeAsync(() => MainLayout.Current.ShowTextViewer());
         await app.InvokeAsync(() => MainLayout.Current.CloseDialog());
         Assert.Empty(app.FindAll(".blazored-modal"));
     }
